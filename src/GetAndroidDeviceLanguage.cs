@@ -1,0 +1,72 @@
+using UnityEngine;
+public class GetAndroidDeviceLanguage : SingletonTample<GetAndroidDeviceLanguage>
+{
+
+/// <summary>
+/// "none" has four letters, so it can never be mistaken for a two-letter country or a two- or
+/// three-letter language code.
+/// </summary>
+public static string ErrorContry ="none";
+public static string ErrorLanguage ="none";
+
+
+
+	public GetAndroidDeviceLanguage ()
+	{
+	}
+
+	public static string GetCountry()
+	{	
+
+	// Any failure in the Java call returns the fallback instead of reaching the caller.
+	try
+	{
+			AndroidJavaClass androidLocale = new AndroidJavaClass("java.util.Locale");
+			AndroidJavaObject locale = androidLocale.CallStatic<AndroidJavaObject>("getDefault");
+			string country = locale.Call<string>("getCountry");
+		
+			return country;
+		}catch(System.Exception e)
+		{
+			return ErrorContry;
+		}
+
+	 }
+
+	 public static string GetLanguage()
+	{
+		try
+			{
+			AndroidJavaClass androidLocale = new AndroidJavaClass("java.util.Locale");
+			AndroidJavaObject locale = androidLocale.CallStatic<AndroidJavaObject>("getDefault");
+			string language= locale.Call<string>("getLanguage");
+
+			return language;	
+		}catch(System.Exception e)
+		{
+			return ErrorLanguage;
+		}		
+	}
+
+
+
+
+	public static string GetISO3Language()
+	{
+		try
+		{
+			AndroidJavaClass androidLocale = new AndroidJavaClass("java.util.Locale");
+			AndroidJavaObject locale = androidLocale.CallStatic<AndroidJavaObject>("getDefault");
+			// Shares ErrorLanguage with GetLanguage, so callers cannot tell which lookup failed.
+			string language= locale.Call<string>("getISO3Language");
+
+			return language;	
+		}catch(System.Exception e)
+		{
+			return ErrorLanguage;
+		}		
+	}
+
+
+
+}
