@@ -1,0 +1,1 @@
+public enum E_FreeGoldItemType { GoogleADMob, ADColony, Vungle, DownLoad_Type01, DownLoad_Type02 }

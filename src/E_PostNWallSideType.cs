@@ -1,0 +1,1 @@
+public enum E_PostNWallSideType { None, Left, Right, Both }

@@ -1,0 +1,1 @@
+public enum E_PurchaseBeltType { None, Hot, Best }

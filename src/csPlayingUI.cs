@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class csPlayingUI : MonoBehaviour
+{
+	public BuyItemPanel MemBuyItemPanel;
+}

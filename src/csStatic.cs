@@ -1,0 +1,4 @@
+public class csStatic : Singleton_Mono<csStatic>
+{
+	public csUIControl ui;
+}

@@ -1,0 +1,1 @@
+public enum eBonusInMission { None, Gold, Time }

@@ -1,0 +1,1 @@
+public enum eColorInMission { None, Red, Blue, Yellow }

@@ -1,0 +1,1 @@
+public enum eModeInMission { Goal, TimeAttack, Score, PointExactly, InARow }
