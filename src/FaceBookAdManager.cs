@@ -22,8 +22,8 @@ public class FaceBookAdManager : Singleton_Mono<FaceBookAdManager> {
 			Debug.Log("Facebook ad loaded.");
 			this.isLoaded = true;
 		});
-		// On failure isLoaded stays false, so ShowInterstitial takes the else branch until a later
-		// LoadInterstitial succeeds.
+		// On failure isLoaded stays false, so ShowInterstitial takes the else branch, which asks for a
+		// new load, until a later LoadInterstitial succeeds.
 		interstitialAd.InterstitialAdDidFailWithError = (delegate (string error) {
 			Debug.Log("Facebook ad failed to load with error: " + error);
 		});
@@ -73,6 +73,7 @@ public class FaceBookAdManager : Singleton_Mono<FaceBookAdManager> {
 			}
 
 			Debug.Log ("Facebook notLoad");		
+			LoadInterstitial();
 		}
 	}
 

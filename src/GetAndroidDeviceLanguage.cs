@@ -21,8 +21,8 @@ public static string ErrorLanguage ="none";
 	// Any failure in the Java call returns the fallback instead of reaching the caller.
 	try
 	{
-			AndroidJavaClass androidLocale = new AndroidJavaClass("java.util.Locale");
-			AndroidJavaObject locale = androidLocale.CallStatic<AndroidJavaObject>("getDefault");
+			using AndroidJavaClass androidLocale = new AndroidJavaClass("java.util.Locale");
+			using AndroidJavaObject locale = androidLocale.CallStatic<AndroidJavaObject>("getDefault");
 			string country = locale.Call<string>("getCountry");
 		
 			return country;
@@ -37,8 +37,8 @@ public static string ErrorLanguage ="none";
 	{
 		try
 			{
-			AndroidJavaClass androidLocale = new AndroidJavaClass("java.util.Locale");
-			AndroidJavaObject locale = androidLocale.CallStatic<AndroidJavaObject>("getDefault");
+			using AndroidJavaClass androidLocale = new AndroidJavaClass("java.util.Locale");
+			using AndroidJavaObject locale = androidLocale.CallStatic<AndroidJavaObject>("getDefault");
 			string language= locale.Call<string>("getLanguage");
 
 			return language;	
@@ -55,8 +55,8 @@ public static string ErrorLanguage ="none";
 	{
 		try
 		{
-			AndroidJavaClass androidLocale = new AndroidJavaClass("java.util.Locale");
-			AndroidJavaObject locale = androidLocale.CallStatic<AndroidJavaObject>("getDefault");
+			using AndroidJavaClass androidLocale = new AndroidJavaClass("java.util.Locale");
+			using AndroidJavaObject locale = androidLocale.CallStatic<AndroidJavaObject>("getDefault");
 			// Shares ErrorLanguage with GetLanguage, so callers cannot tell which lookup failed.
 			string language= locale.Call<string>("getISO3Language");
 

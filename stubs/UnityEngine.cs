@@ -95,7 +95,7 @@ namespace UnityEngine
 		public static void LogErrorFormat(string p_format, params object[] p_args) { Console.WriteLine("Error: " + p_format, p_args); }
 	}
 
-	public class AndroidJavaObject
+	public class AndroidJavaObject : IDisposable
 	{
 		CultureInfo m_locale;
 
@@ -116,11 +116,17 @@ namespace UnityEngine
 			}
 			throw new MissingMethodException("java.util.Locale", p_method);
 		}
+
+		// Drops the reference that stands for the Java one.
+		public void Dispose()
+		{
+			m_locale = null;
+		}
 	}
 
-	public class AndroidJavaClass
+	public class AndroidJavaClass : AndroidJavaObject
 	{
-		public AndroidJavaClass(string p_className)
+		public AndroidJavaClass(string p_className) : base(null)
 		{
 			if (p_className != "java.util.Locale")
 				throw new TypeLoadException("Java class not found: " + p_className);
