@@ -25,7 +25,7 @@ public class MissionTable
 	{
 		m_rows.Clear();
 		string[] lines = p_csv.text.Split('\n');
-		string[] header = lines[0].TrimEnd('\r').Split(',');
+		System.Reflection.FieldInfo[] header = System.Array.ConvertAll(lines[0].TrimEnd('\r').Split(','), typeof(Row).GetField);
 		for (int i = 1; i < lines.Length; i++)
 		{
 			string line = lines[i].TrimEnd('\r');
@@ -34,7 +34,7 @@ public class MissionTable
 			string[] cells = line.Split(',');
 			Row row = new Row();
 			for (int c = 0; c < header.Length && c < cells.Length; c++)
-				typeof(Row).GetField(header[c]).SetValue(row, cells[c]);
+				header[c].SetValue(row, cells[c]);
 			m_rows.Add(row);
 		}
 	}
