@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 public class FingerSoccerGooglaBillingManager : Singleton_Mono<FingerSoccerGooglaBillingManager>
 {
@@ -162,7 +161,7 @@ public class FingerSoccerGooglaBillingManager : Singleton_Mono<FingerSoccerGoogl
             return 0; //스프링은 0으로.
         }
 
-        return (int )((float )(defaultvalue_ * int.Parse(SpringComsManager.GetI.GetSalePercent()) * 0.01f));
+        return (int)(defaultvalue_ * int.Parse(SpringComsManager.GetI.GetSalePercent()) * 0.01f);
     }
 
 
@@ -171,7 +170,7 @@ public class FingerSoccerGooglaBillingManager : Singleton_Mono<FingerSoccerGoogl
         if(null == SpringComsManager.instance)
             return 0; //스프링은 0으로.
 
-        return (int)((float)(defaultvalue_ + defaultvalue_ * int.Parse(SpringComsManager.GetI.GetSalePercent()) * 0.01f));
+        return (int)(defaultvalue_ + defaultvalue_ * int.Parse(SpringComsManager.GetI.GetSalePercent()) * 0.01f);
     }
 
     public int GetpercentLast(int defaultvalue_)
@@ -258,10 +257,10 @@ public class FingerSoccerGooglaBillingManager : Singleton_Mono<FingerSoccerGoogl
             AndroidInAppPurchaseManager.Client.AddProduct(PurchaseItemTableDataArr[i].PurchaseGoogleUID);
         }
         
-        AndroidInAppPurchaseManager.ActionProductPurchased += new Action<BillingResult>(OnProductPurchased);
-        AndroidInAppPurchaseManager.ActionProductConsumed += new Action<BillingResult>(OnProductConsumed);
+        AndroidInAppPurchaseManager.ActionProductPurchased += OnProductPurchased;
+        AndroidInAppPurchaseManager.ActionProductConsumed += OnProductConsumed;
 
-        AndroidInAppPurchaseManager.ActionBillingSetupFinished += new Action<BillingResult>(OnBillingConnected);
+        AndroidInAppPurchaseManager.ActionBillingSetupFinished += OnBillingConnected;
         
         // Connect to Billing Client
         AndroidInAppPurchaseManager.Client.Connect();
@@ -310,7 +309,7 @@ public class FingerSoccerGooglaBillingManager : Singleton_Mono<FingerSoccerGoogl
 
     protected void PurchaseItemSuccess(PurchaseItemTableData p_purchseitemtabledata)
     {
-        Singleton_Mono<PlayerDataManager>.GetI.AddNSubGold(GetpercentLast(p_purchseitemtabledata.AddGoldCount), true);
+        PlayerDataManager.GetI.AddNSubGold(GetpercentLast(p_purchseitemtabledata.AddGoldCount), true);
         
         csStatic.instance.ui.BuyGoldPanelUICom.UpdateBuyGoldPanelUIComGoldLabel();
         csStatic.instance.ui._PlayingUI.MemBuyItemPanel.RefreshGold();
@@ -399,7 +398,7 @@ public class FingerSoccerGooglaBillingManager : Singleton_Mono<FingerSoccerGoogl
 
         if (result.IsSuccess)
         {
-            AndroidInAppPurchaseManager.ActionRetrieveProducsFinished += new Action<BillingResult>(OnRetrieveProductsFinised);
+            AndroidInAppPurchaseManager.ActionRetrieveProducsFinished += OnRetrieveProductsFinised;
             AndroidInAppPurchaseManager.Client.RetrieveProducDetails();
         }
 
