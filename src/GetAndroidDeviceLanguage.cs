@@ -23,10 +23,8 @@ public static string ErrorLanguage ="none";
 	{
 			using AndroidJavaClass androidLocale = new AndroidJavaClass("java.util.Locale");
 			using AndroidJavaObject locale = androidLocale.CallStatic<AndroidJavaObject>("getDefault");
-			string country = locale.Call<string>("getCountry");
-		
-			return country;
-		}catch(System.Exception e)
+			return locale.Call<string>("getCountry");
+		}catch(System.Exception)
 		{
 			return ErrorContry;
 		}
@@ -39,10 +37,8 @@ public static string ErrorLanguage ="none";
 			{
 			using AndroidJavaClass androidLocale = new AndroidJavaClass("java.util.Locale");
 			using AndroidJavaObject locale = androidLocale.CallStatic<AndroidJavaObject>("getDefault");
-			string language= locale.Call<string>("getLanguage");
-
-			return language;	
-		}catch(System.Exception e)
+			return locale.Call<string>("getLanguage");
+		}catch(System.Exception)
 		{
 			return ErrorLanguage;
 		}		
@@ -58,10 +54,8 @@ public static string ErrorLanguage ="none";
 			using AndroidJavaClass androidLocale = new AndroidJavaClass("java.util.Locale");
 			using AndroidJavaObject locale = androidLocale.CallStatic<AndroidJavaObject>("getDefault");
 			// Shares ErrorLanguage with GetLanguage, so callers cannot tell which lookup failed.
-			string language= locale.Call<string>("getISO3Language");
-
-			return language;	
-		}catch(System.Exception e)
+			return locale.Call<string>("getISO3Language");
+		}catch(System.Exception)
 		{
 			return ErrorLanguage;
 		}		
