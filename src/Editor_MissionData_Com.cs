@@ -35,13 +35,13 @@ public class Editor_MissionData_Com : MonoBehaviour
 		MissionCommentStrList.Clear();
 		List<MissionTable.Row> MissionList = misTable.GetRowList();
 		int MissionCount = MissionList.Count;
-		int Mp = 0, Xp = 0;
+		int StagePay = 0, SkillPay = 0;
 		string CommentString = string.Empty;
 		for(int MissionCursor = 0 ; MissionCursor < MissionCount ; MissionCursor++)
 		{ 
 			// The same array instance comes back for every row, so the comment must be built
 			// before the next call overwrites it.
-			m_MissionCloneData = Editor_GetMission(MissionCursor, ref Mp, ref Xp);
+			m_MissionCloneData = Editor_GetMission(MissionCursor, ref StagePay, ref SkillPay);
 			CommentString = LinkUIControl.Editor_GetCurrentMissionCommentString(m_MissionCloneData);
 			MissionCommentStrList.Add(CommentString);
 		}
